@@ -1,0 +1,8 @@
+/// <summary>
+/// Texture keys for the play button and share buttons.
+/// </summary>
+public enum MyTextures
+{
+	play,
+	t_share, f_share, b_share,
+}

@@ -1,0 +1,10 @@
+namespace UnityStandardAssets.Water {
+	/// <summary>
+	/// Values rise with quality, so they can be compared as numbers.
+	/// </summary>
+	public enum WaterQuality {
+		High = 2,
+		Medium = 1,
+		Low = 0,
+	}
+}
