@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Player car stats: health, fuel, gauges, compass arrow, checkpoint rewards, fuel stations, shops,
@@ -59,6 +58,7 @@ public class carStatsBox : MonoBehaviour
 
     private void Update()
     {
+        CheckWheel();
         // Death is called every frame while fuel stays at or below zero, not only once.
         if(FuelCurrent <= 0)
         {
