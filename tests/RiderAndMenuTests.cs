@@ -52,11 +52,11 @@ public class RiderAndMenuTests : SceneTest
     public void BikerFollowsTheMotorcycle()
     {
         var (motorcycle, biker, _) = Bike();
-        motorcycle.Speed = 3;
+        motorcycle.Speed = 0.3f;
         motorcycle.brakingNow = true;
         motorcycle.steerInput = -0.5f;
         Run(0.02f);
-        Assert.Equal(3, biker.GetFloat("Speed"));
+        Assert.Equal(0.3f, biker.GetFloat("Speed"));
         Assert.Equal(new[] { true, false, true, false }, new[] { biker.GetBool("Break"), biker.GetBool("Stand"), biker.GetBool("NeedLeft"), biker.GetBool("NeedRight") });
         motorcycle.Speed = 0.01f;
         motorcycle.brakingNow = false;
