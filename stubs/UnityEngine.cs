@@ -141,7 +141,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         bool awake;
 
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
