@@ -69,7 +69,7 @@ public class carStatsBox : MonoBehaviour
         {
             timer -= Time.deltaTime;    
 
-            GetComponent<Rigidbody>().AddRelativeForce(transform.forward*350);
+            GetComponent<Rigidbody>().AddRelativeForce(Vector3.forward*350);
         }
         // Fuel burn scales with speed: at speed 50, one second costs 10 fuel.
         FuelCurrent -= Time.deltaTime * car.speed/5;

@@ -22,6 +22,7 @@ public class CarTests : SceneTest
         Assert.Equal(345, stats.arrowLook.eulerAngles.z, 2);
         var body = stats.GetComponent<Rigidbody>();
         Assert.True(body.velocity.magnitude > 0);
+        Assert.Equal(0.5f, body.velocity.x / body.velocity.magnitude, 3);
         stats.GetComponent<RCCCarControllerV2>().speed = 0;
         Run(19);
         Vector3 pushed = body.velocity;
