@@ -41,24 +41,24 @@ public class AnimControllerATV : MonoBehaviour
 			anim.SetBool ("toBackward", false);
 
 
-		// Runs after the flag block, so on the frame a key goes down or up its value overrides the
-		// flag for that frame.
-		if (Input.GetKeyDown (KeyCode.D))
+		// Runs after the flag block, so while a key is held, and on the frame it goes up, its value
+		// overrides the flag.
+		if (Input.GetKey (KeyCode.D))
 			anim.SetBool ("toRight", true);
 		if (Input.GetKeyUp (KeyCode.D))
 			anim.SetBool ("toRight", false);
 		
-		if (Input.GetKeyDown (KeyCode.A))
+		if (Input.GetKey (KeyCode.A))
 			anim.SetBool ("toLeft", true);
 		if (Input.GetKeyUp (KeyCode.A))
 			anim.SetBool ("toLeft", false);
 			
-		if (Input.GetKeyDown (KeyCode.W))
+		if (Input.GetKey (KeyCode.W))
 			anim.SetBool ("toForward", true);
 		if (Input.GetKeyUp (KeyCode.W))
 			anim.SetBool ("toForward", false);
 		
-		if (Input.GetKeyDown (KeyCode.S))
+		if (Input.GetKey (KeyCode.S))
 			anim.SetBool ("toBackward", true);
 		if (Input.GetKeyUp (KeyCode.S))
 			anim.SetBool ("toBackward", false);

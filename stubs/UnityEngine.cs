@@ -13,11 +13,11 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> scene = new List<GameObject>();
-        static HashSet<KeyCode> pressed = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
+        static HashSet<KeyCode> released = new HashSet<KeyCode>();
         public static Action<int> LevelBuilder;
 
-        public static void Press(KeyCode key) { pressed.Add(key); }
-        public static void Release(KeyCode key) { released.Add(key); }
+        public static void Press(KeyCode key) { Input.held.Add(key); }
+        public static void Release(KeyCode key) { released.Add(key); Input.held.Remove(key); }
 
         /// <summary>
         /// Runs a frame of the given length: Start once on each running MonoBehaviour, then Update.
@@ -25,9 +25,7 @@ namespace UnityEngine
         public static void RunFrame(float seconds)
         {
             Time.unscaledDeltaTime = seconds;
-            Input.down = pressed;
             Input.up = released;
-            pressed = new HashSet<KeyCode>();
             released = new HashSet<KeyCode>();
             var behaviours = scene.ToList().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
             foreach (var b in behaviours.Where(b => !b.started))
@@ -294,13 +292,14 @@ namespace UnityEngine
     public enum KeyCode { A, D, S, W }
 
     /// <summary>
-    /// Keys that went down or up on this frame, set through Engine.Press and Engine.Release.
+    /// Keys that are held, or went up on this frame, set through Engine.Press and Engine.Release.
     /// </summary>
     public static class Input
     {
-        internal static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> up = new HashSet<KeyCode>(), held = new HashSet<KeyCode>();
 
-        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+        public static bool GetKey(KeyCode key) { return held.Contains(key); }
+
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
     }
 

@@ -94,6 +94,7 @@ public class RiderAndMenuTests : SceneTest
             Engine.Press(keys[i]);
             Run(0.02f);
             Assert.Equal(Only(i), Pose(anim));
+            Engine.Release(keys[i]);
             Run(0.02f);
             Assert.DoesNotContain(true, Pose(anim));
         }
