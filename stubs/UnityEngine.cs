@@ -194,7 +194,6 @@ namespace UnityEngine
         /// Euler angles in degrees, each kept in 0..360.
         /// </summary>
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 forward => rotation * new Vector3(0, 0, 1);
 
         public Transform parent
         {
