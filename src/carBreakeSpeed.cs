@@ -17,7 +17,7 @@ public class carBreakeSpeed : MonoBehaviour
         maxSpeedInMud = Random.Range(10, 20);
         minSpeedInMud = Random.Range(3, 10);
         // The car controller must sit on this object's grandparent.
-        car = transform.parent.transform.parent.GetComponent<RCCCarControllerV2>();
+        car = transform.parent.parent.GetComponent<RCCCarControllerV2>();
 
         
     }
