@@ -10,7 +10,7 @@ public static class Level
     {
         if (level == 0)
         {
-            new GameObject("Menu").AddComponent<wtd>().loc = Prefab("loc");
+            new GameObject("Menu").AddComponent<MainMenu>().loc = Prefab("loc");
             return;
         }
         var head = new GameObject("HeadController");

@@ -4,7 +4,7 @@ using UnityEngine;
 Engine.LevelBuilder = Level.Build;
 Application.LoadLevel(0);
 Engine.RunFrame(0.02f);
-Object.FindObjectOfType<wtd>().StartGame();
+Object.FindObjectOfType<MainMenu>().StartGame();
 
 var stats = Object.FindObjectOfType<carStatsBox>();
 var shop = Object.FindObjectOfType<ShopManager>();

@@ -161,7 +161,7 @@ public class RiderAndMenuTests : SceneTest
         Run(0.02f);
         Assert.Equal(1, Time.timeScale);
         Assert.True(GameObject.Find("loc(Clone)").activeSelf);
-        Object.FindObjectOfType<wtd>().StartGame();
+        Object.FindObjectOfType<MainMenu>().StartGame();
         Assert.NotNull(GameObject.Find("HeadController"));
         Assert.Null(GameObject.Find("Menu"));
     }

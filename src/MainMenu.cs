@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Resets the time scale and spawns loc on start; StartGame loads scene index 1.
 /// </summary>
-public class wtd : MonoBehaviour
+public class MainMenu : MonoBehaviour
 {
     public GameObject loc;
     // Start is called before the first frame update
